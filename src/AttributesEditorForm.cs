@@ -58,7 +58,7 @@ namespace AttributesEditor
     #region プロパティ
 
     /// <summary>設定ファイルのパスを取得する。</summary>
-    private static string SettingPath { get { return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Quizo\" + FILENAME_SETTINGS; } }
+    private static string SettingPath { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Quizo", FILENAME_SETTINGS); } }
 
     /// <summary>現在のフォルダを取得する。</summary>
     private string CurrentDir { get { return stckPreviousDir.Count > 0 ? stckPreviousDir.Peek() : string.Empty; } }
@@ -253,6 +253,7 @@ namespace AttributesEditor
     {
       try
       {
+        Directory.CreateDirectory(Path.GetDirectoryName(AttributesEditorForm.SettingPath));
         using (var fs = new FileStream(AttributesEditorForm.SettingPath, FileMode.Create))
         using (var writer = new BinaryWriter(fs))
         {
@@ -760,7 +761,7 @@ namespace AttributesEditor
       if (nCode >= 0)
       {
         int MouseMsg = (int)wParam;
-        if (MouseMsg == 0x020C) // WM_XBUTTONDOWN。XBUTTON1, 2はサイドボタン。
+        if (MouseMsg == 0x020B) // WM_XBUTTONDOWN。XBUTTON1, 2はサイドボタン。
         {
           MouseButtons mb = Control.MouseButtons;
           if (mb == MouseButtons.XButton1) { this.GoBack(); }
@@ -1069,8 +1070,8 @@ namespace AttributesEditor
                 // Command IDs start at 1, so a return of 0 from TrackPopupMenu can only mean the
                 // menu was cancelled.
                 var hr = this.iContextMenu2.QueryContextMenu(cm.Handle, 0, 1, 0xFFFF, fFlags);
-                // A failing HRESULT has its high bits set. In that case no menu is shown.
-                if (((hr >> 30) & 0x3) != 0x3)
+                // A failing HRESULT has its sign bit set. In that case no menu is shown.
+                if (MCR.SUCCEEDED(hr))
                 {
                   var commandId = PInvoke.TrackPopupMenu(
                       cm.Handle, 0x100, position.X, position.Y, 0, this.Handle, IntPtr.Zero); // TPM_RETURNCMD
@@ -1577,7 +1578,6 @@ namespace AttributesEditor
       this.listViewFolder.ColumnClick += new ColumnClickEventHandler(this.listViewFolder_ColumnClick);
       this.listViewFolder.ItemActivate += new EventHandler(this.listViewFolder_ItemActivate);
       this.listViewFolder.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(this.listViewFolder_ItemSelectionChanged);
-      this.listViewFolder.KeyDown += new KeyEventHandler(this.AttributesEditorForm_KeyDown);
       this.listViewFolder.MouseClick += new MouseEventHandler(this.listViewFolder_MouseClick);
       // 
       // columnHeader1
