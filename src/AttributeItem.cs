@@ -59,7 +59,7 @@ namespace AttributesEditor
 
         public string Name { get { return System.IO.Path.GetFileName(this.Path); } }
 
-        public bool IsFolder { get; private set; }
+        public bool IsFolder { get; }
 
         [XmlIgnore]
         public string FileType { get; set; }

@@ -42,6 +42,9 @@ namespace AttributesEditor.Tests
             return this.Form;
         }
 
+        /// <summary>Where a test keeps a snapshot: beside the folder, not in it.</summary>
+        public string Snapshot { get { return this.Dir + ".xml"; } }
+
         public T Get<T>(string field)
         {
             return (T)typeof(AttributesEditorForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this.Form);
@@ -58,6 +61,15 @@ namespace AttributesEditor.Tests
         {
             return this.List.Items.Cast<ListViewItem>().Single(i => i.Text == name);
         }
+
+        /// <summary>The item that the named row carries.</summary>
+        public AttributeItem Item(string name)
+        {
+            var row = this.Row(name);
+            return (AttributeItem)row.GetType().GetProperty("AttributeItem").GetValue(row);
+        }
+
+        public string Counter { get { return this.Get<ToolStripStatusLabel>("toolStripStatusLabel_Counter").Text; } }
 
         /// <summary>Selects the named rows only.</summary>
         public void Select(params string[] names)
@@ -81,11 +93,39 @@ namespace AttributesEditor.Tests
             timer.Start();
         }
 
+        /// <summary>Presses a key in the list as the window system would send it.</summary>
+        public void Key(Keys key)
+        {
+            var m = Message.Create(this.List.Handle, 0x0100, (IntPtr)key, IntPtr.Zero); // WM_KEYDOWN
+            this.List.WindowTarget.OnMessage(ref m);
+            Application.DoEvents();
+        }
+
+        /// <summary>Types a full path into a file dialog and presses its button.</summary>
+        public static void Choose(Form fileDialog, string path, string button)
+        {
+            fileDialog.Controls.OfType<ComboBox>().First(c => c.Text.EndsWith(".xml") && !c.Text.Contains("*")).Text = path;
+            fileDialog.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+        }
+
+        /// <summary>Answers the next message box, and returns its text once the call that showed it is back.</summary>
+        public Func<string> AnswerMessage()
+        {
+            string text = null;
+            this.Answer(f =>
+            {
+                text = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                f.Close();
+            });
+            return () => text;
+        }
+
         public void Dispose()
         {
             if (this.Form != null && !this.Form.IsDisposed) { this.Form.Close(); this.Form.Dispose(); }
             foreach (var f in Directory.GetFiles(this.Dir, "*", SearchOption.AllDirectories)) { File.SetAttributes(f, FileAttributes.Normal); }
             Directory.Delete(this.Dir, true);
+            File.Delete(this.Snapshot);
         }
     }
 }

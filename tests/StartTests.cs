@@ -23,5 +23,16 @@ namespace AttributesEditor.Tests
                 Assert.Equal("0/4", d.Get<ToolStripStatusLabel>("toolStripStatusLabel_Counter").Text);
             }
         }
+
+        [Fact]
+        public void FileArgumentListsItsFolderWithTheFileSelected()
+        {
+            using (var d = new Driver())
+            {
+                d.Start(Path.Combine(d.Dir, "b.log"));
+                Assert.EndsWith(d.Dir, d.Form.Text);
+                Assert.Equal("b.log", d.List.SelectedItems.Cast<ListViewItem>().Single().Text);
+            }
+        }
     }
 }
