@@ -137,7 +137,7 @@ namespace AttributesEditor
       this.nud_Interval.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
       this.nud_Interval.Minimum = new decimal(new int[] { 10, 0, 0, 0 });
       this.nud_Interval.Name = "nud_Interval";
-      this.nud_Interval.Size = new Size(100, 27);
+      this.nud_Interval.Size = new Size(130, 27);
       this.nud_Interval.TabIndex = 3;
       this.nud_Interval.TextAlign = HorizontalAlignment.Right;
       this.nud_Interval.Value = new decimal(new int[] { 1000, 0, 0, 0 });
