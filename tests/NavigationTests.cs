@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -60,6 +61,24 @@ namespace AttributesEditor.Tests
                 var message = d.AnswerMessage();
                 d.Get<ToolStripButton>("toolStripButton_Go").PerformClick();
                 Assert.Equal("\"" + missing + "\" was not found.", message());
+            }
+        }
+
+        [Fact]
+        public void BrowsingListsTheChosenFolder()
+        {
+            using (var d = new Driver())
+            {
+                d.Start();
+                d.Answer(f =>
+                {
+                    var tree = f.Controls.OfType<TreeView>().Single();
+                    tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Personal");
+                    f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                });
+                d.Get<Button>("buttonBrowseFolder").PerformClick();
+                Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.Personal), Address(d));
+                Assert.True(d.Get<ToolStripButton>("toolStripButton_GoBack").Enabled);
             }
         }
 
