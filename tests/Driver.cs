@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using AttributesEditor;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -34,12 +33,11 @@ namespace AttributesEditor.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(this.Dir, "config"));
         }
 
-        public AttributesEditorForm Start(params string[] args)
+        public void Start(params string[] args)
         {
             this.Form = new AttributesEditorForm(args.Length == 0 ? new[] { this.Dir } : args);
             this.Form.Show();
             Application.DoEvents();
-            return this.Form;
         }
 
         /// <summary>Where a test keeps a snapshot: beside the folder, not in it.</summary>
@@ -78,7 +76,7 @@ namespace AttributesEditor.Tests
             Application.DoEvents();
         }
 
-        /// <summary>Runs an action on the next modal window that opens over the form, then closes it.</summary>
+        /// <summary>Runs an action (which answers or closes it) on the next modal window that opens over the form.</summary>
         public void Answer(Action<Form> act)
         {
             var timer = new Timer { Interval = 100 };
