@@ -489,9 +489,9 @@ namespace AttributesEditor
           }
         }
 
-        // Restoring a snapshot redraws the same folder, so nothing is pushed. Pushing would put a
-        // duplicate entry in the back history.
-        if (null == at) { this.stckPreviousDir.Push(path); }
+        // Restoring a snapshot or reloading redraws the same folder, so nothing is pushed. Pushing
+        // would put a duplicate entry in the back history.
+        if (null == at && path != this.CurrentDir) { this.stckPreviousDir.Push(path); }
 
         this.UpdateButtons(false); // 編集カウンタを再計算。
       }
@@ -546,11 +546,11 @@ namespace AttributesEditor
                 else { oldFA &= ~FileAttributes.Archive; }
                 if (item.IsReadOnly) { oldFA |= FileAttributes.ReadOnly; } // Read only。
                 else { oldFA &= ~FileAttributes.ReadOnly; }
-
-                // Attributes are written last, after the timestamps, so a ReadOnly bit set here
-                // cannot block the time writes above.
-                fsi.Attributes = oldFA;
               } // 編集は元に戻せるようにしたが、書き込みで例外が発生したら手動で戻すしかない。
+
+              // Attributes are written last, after the timestamps, so a ReadOnly bit set here
+              // cannot block the time writes above. Unedited attributes are written back as read.
+              fsi.Attributes = oldFA;
 
               saved++;
             }

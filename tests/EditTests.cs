@@ -88,9 +88,12 @@ namespace AttributesEditor.Tests
         {
             using (var d = new Driver())
             {
+                File.SetAttributes(Path.Combine(d.Dir, "a.txt"), FileAttributes.ReadOnly);
                 d.Start();
                 var time = EditAndSave(d);
                 Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(Path.Combine(d.Dir, "b.log")) & FileAttributes.ReadOnly);
+                // a.txt's times were edited, not its attributes: it stays ReadOnly.
+                Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(Path.Combine(d.Dir, "a.txt")) & FileAttributes.ReadOnly);
                 Assert.Equal(time, File.GetLastWriteTime(Path.Combine(d.Dir, "a.txt")));
                 Assert.Equal("2 items editing complete.", d.Get<ToolStripStatusLabel>("toolStripStatusLabel_ItemPath").Text);
                 Assert.Equal("0/4", d.Counter);
