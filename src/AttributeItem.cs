@@ -11,7 +11,7 @@ namespace AttributesEditor
     public sealed class AttributeItem
     {
         // Only the four bits the form edits (0x27).
-        private const FileAttributes EDITABLE = FileAttributes.ReadOnly | FileAttributes.Hidden | FileAttributes.System | FileAttributes.Archive;
+        internal const FileAttributes EDITABLE = FileAttributes.ReadOnly | FileAttributes.Hidden | FileAttributes.System | FileAttributes.Archive;
 
         private FileAttributes fileAttributes;
         private FileAttributes originalAttributes;

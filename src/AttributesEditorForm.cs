@@ -12,7 +12,6 @@ namespace AttributesEditor
   using System.Windows.Forms;
   using System.Xml;
   using System.Xml.Serialization;
-  using Keys = System.Windows.Forms.Keys;
 
   /// <summary>メイン フォーム。</summary>
   public class AttributesEditorForm : Form
@@ -612,10 +611,10 @@ namespace AttributesEditor
           // against the file on disk.
           item.RestoreOriginal(); // 編集履歴は消えるが編集フラグは未だ生きている。
 
-          // 0x27 keeps only ReadOnly (0x1), Hidden (0x2), System (0x4) and Archive (0x20), the
+          // EDITABLE keeps only ReadOnly (0x1), Hidden (0x2), System (0x4) and Archive (0x20), the
           // four bits this form edits. Other bits on disk, such as Directory, must not make an
           // unchanged item count as edited.
-          item.IsEdited_Attributes = (int)item.FileAttributes != ((int)fsi.Attributes & 0x27);
+          item.IsEdited_Attributes = item.FileAttributes != (fsi.Attributes & AttributeItem.EDITABLE);
           item.IsEdited_DateModified = item.DateModified != fsi.LastWriteTime;
           item.IsEdited_DateCreation = item.DateCreation != fsi.CreationTime;
 
@@ -760,8 +759,7 @@ namespace AttributesEditor
     {
       if (nCode >= 0)
       {
-        int MouseMsg = (int)wParam;
-        if (MouseMsg == 0x020B) // WM_XBUTTONDOWN。XBUTTON1, 2はサイドボタン。
+        if ((int)wParam == 0x020B) // WM_XBUTTONDOWN。XBUTTON1, 2はサイドボタン。
         {
           MouseButtons mb = Control.MouseButtons;
           if (mb == MouseButtons.XButton1) { this.GoBack(); }
@@ -1020,11 +1018,9 @@ namespace AttributesEditor
 
       List<string> paths = new List<string>();
 
-      foreach (var item in this.listViewFolder.SelectedItems)
+      foreach (ListViewItemEx item in this.listViewFolder.SelectedItems)
       {
-        var tmp = (ListViewItemEx)(ListViewItem)item;
-        var si = tmp.AttributeItem;
-        paths.Add(si.Path);
+        paths.Add(item.AttributeItem.Path);
       }
 
       var priIShellFolderGuid = new System.Guid("{000214E6-0000-0000-C000-000000000046}");
@@ -1145,12 +1141,8 @@ namespace AttributesEditor
       {
         try
         {
-          string sI = CurrentDir;
-          if (!string.IsNullOrEmpty(sI))
-          {
-            DirectoryInfo di = Directory.GetParent(sI);
-            if (null != di && di.Exists) { this.UpdateFolder(di.FullName); }
-          }
+          DirectoryInfo di = Directory.GetParent(CurrentDir);
+          if (null != di && di.Exists) { this.UpdateFolder(di.FullName); }
         }
         catch { MessageBox.Show("Accessing denied."); }
       }
@@ -1309,16 +1301,15 @@ namespace AttributesEditor
       string sAttr = MakeAttributesString(newFileAttributes);
       foreach (ListViewItem item in this.listViewFolder.SelectedItems)
       {
-        var tmpItemEx = (ListViewItemEx)item;
-        AttributeItem si = tmpItemEx.AttributeItem;
+        AttributeItem si = ((ListViewItemEx)item).AttributeItem;
         FileSystemInfo fsi = !si.IsFolder ? (FileSystemInfo)new FileInfo(si.Path) : new DirectoryInfo(si.Path);
         if (fsi.Exists)
         {
           si.FileAttributes = newFileAttributes;
           item.SubItems[1].Text = sAttr;
-          // The same 0x27 mask as in Undo, so that bits like Directory or Compressed on disk never
+          // The same mask as in Undo, so that bits like Directory or Compressed on disk never
           // mark the item as edited.
-          bool flag = (int)newFileAttributes != ((int)fsi.Attributes & 0x27);
+          bool flag = newFileAttributes != (fsi.Attributes & AttributeItem.EDITABLE);
           si.IsEdited_Attributes = flag;
           if (flag)
           {
@@ -1360,17 +1351,15 @@ namespace AttributesEditor
       if (fDateTime)
       {
         DateTimePicker dtmp = (DateTimePicker)sender;
-        // These are reference comparisons, so each control is told apart by identity, not by
-        // value.
-        s = (object)dtmp == (object)this.dateTimePicker_Modified ? 2 : 3;
+        s = dtmp == this.dateTimePicker_Modified ? 2 : 3;
         dt = dtmp.Value;
-        dec = (object)dtmp == (object)this.dateTimePicker_Modified ? this.nud_ModifiedMilliSecond.Value : this.nud_CreatedMilliSecond.Value;
+        dec = dtmp == this.dateTimePicker_Modified ? this.nud_ModifiedMilliSecond.Value : this.nud_CreatedMilliSecond.Value;
       }
       else
       {
         NumericUpDown nud = (NumericUpDown)sender;
-        s = (object)nud == (object)this.nud_ModifiedMilliSecond ? 2 : 3;
-        dt = (object)nud == (object)this.nud_ModifiedMilliSecond ? this.dateTimePicker_Modified.Value : this.dateTimePicker_Created.Value;
+        s = nud == this.nud_ModifiedMilliSecond ? 2 : 3;
+        dt = nud == this.nud_ModifiedMilliSecond ? this.dateTimePicker_Modified.Value : this.dateTimePicker_Created.Value;
         dec = nud.Value;
       }
       // This splits the NumericUpDown value into whole milliseconds and leftover ticks. For
@@ -1383,8 +1372,7 @@ namespace AttributesEditor
       this.listViewFolder.BeginUpdate();
       foreach (ListViewItem item in this.listViewFolder.SelectedItems)
       {
-        var tmpItemEx = (ListViewItemEx)item;
-        AttributeItem si = tmpItemEx.AttributeItem;
+        AttributeItem si = ((ListViewItemEx)item).AttributeItem;
         FileSystemInfo fsi = !si.IsFolder ? (FileSystemInfo)new FileInfo(si.Path) : new DirectoryInfo(si.Path);
         if (fsi.Exists)
         {
@@ -1426,8 +1414,8 @@ namespace AttributesEditor
     {
       // The dropdown is closed first so it does not stay open behind the modal file dialog.
       this.toolStripDropDownButton_Table.DropDown.Close();
-      if ((object)e.ClickedItem == (object)this.tsmi_TableExport) { this.ExportSnapshot(); }
-      else if ((object)e.ClickedItem == (object)this.tsmi_TableImport) { this.ImportSnapshot(); }
+      if (e.ClickedItem == this.tsmi_TableExport) { this.ExportSnapshot(); }
+      else if (e.ClickedItem == this.tsmi_TableImport) { this.ImportSnapshot(); }
     }
 
     /// <summary>

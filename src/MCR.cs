@@ -5,12 +5,12 @@ namespace AttributesEditor
        public static bool SUCCEEDED(int hresult)
        {
 	   // An HRESULT with the sign bit clear counts as success, so S_FALSE (1) passes too.
-	   return (hresult >= 0 ? true : false);
+	   return hresult >= 0;
        }
 
        public static bool FAILED(int hresult)
        {
-	 return (hresult < 0 ? true : false);
+	 return hresult < 0;
        }
     }
 }
