@@ -413,7 +413,7 @@ namespace AttributesEditor
       {
         foreach (var si in this.lstAttributeItems)
         {
-          AttributeItem siOflife = null;
+          AttributeItem siSnapshot = null;
           if (null != at)
           {
             // Items are matched by full path. Files in the folder that are not in the snapshot
@@ -422,7 +422,7 @@ namespace AttributesEditor
             {
               if (t.Path == si.Path)
               {
-                siOflife = t; break;
+                siSnapshot = t; break;
               }
             }
           }
@@ -440,26 +440,26 @@ namespace AttributesEditor
           item.UseItemStyleForSubItems = false;
           item.ImageKey = GetImageKey(si);
 
-          if (null != siOflife) // スナップショットから復元指示があり、
+          if (null != siSnapshot) // スナップショットから復元指示があり、
           {
-            if (si.FileAttributes != siOflife.FileAttributes)
+            if (si.FileAttributes != siSnapshot.FileAttributes)
             {
               si.IsEdited_Attributes = true;
-              si.FileAttributes = siOflife.FileAttributes;
+              si.FileAttributes = siSnapshot.FileAttributes;
               item.SubItems[1].Text = AttributesEditorForm.MakeAttributesString(si.FileAttributes);
               item.SubItems[1].BackColor = this.COLOR_EDITEDCELL;
             }
-            if (si.DateModified != siOflife.DateModified)
+            if (si.DateModified != siSnapshot.DateModified)
             {
               si.IsEdited_DateModified = true;
-              si.DateModified = siOflife.DateModified;
+              si.DateModified = siSnapshot.DateModified;
               item.SubItems[2].Text = si.DateModified.ToString(FORMATSTRING_DATE) + "." + si.DateModified.Millisecond.ToString(FORMATSTRING_MSEC);
               item.SubItems[2].BackColor = this.COLOR_EDITEDCELL;
             }
-            if (si.DateCreation != siOflife.DateCreation)
+            if (si.DateCreation != siSnapshot.DateCreation)
             {
               si.IsEdited_DateCreation = true;
-              si.DateCreation = siOflife.DateCreation;
+              si.DateCreation = siSnapshot.DateCreation;
               item.SubItems[3].Text = si.DateCreation.ToString(FORMATSTRING_DATE) + "." + si.DateCreation.Millisecond.ToString(FORMATSTRING_MSEC);
               item.SubItems[3].BackColor = this.COLOR_EDITEDCELL;
             }
@@ -797,11 +797,11 @@ namespace AttributesEditor
     {
       try
       {
-        string LSs1 = fJa ? Resource1.fontName_Ja : Resource1.fontName_En;
-        float LSf2;
+        string fontName = fJa ? Resource1.fontName_Ja : Resource1.fontName_En;
+        float fontSize;
         // If the resource size cannot be parsed, 9 points is used.
-        if (!float.TryParse(fJa ? Resource1.fontSize_Ja : Resource1.fontSize_En, out LSf2)) { LSf2 = 9; }
-        return new System.Drawing.Font(LSs1, LSf2);
+        if (!float.TryParse(fJa ? Resource1.fontSize_Ja : Resource1.fontSize_En, out fontSize)) { fontSize = 9; }
+        return new System.Drawing.Font(fontName, fontSize);
       }
       catch { return null; } // これでダメなら既定値に丸投げ。
     }
@@ -957,22 +957,22 @@ namespace AttributesEditor
       else if (1 < selected)
       {
         // 全項目に共通する属性はチェック、一部だけの属性は不確定状態で表示する。
-        int[] a = new int[4] { 0, 0, 0, 0 };
+        int[] counts = new int[4] { 0, 0, 0, 0 };
         for (int i = 0; i < this.lstSelectedAttributeItems.Count; i++)
         {
           FileAttributes fa = this.lstSelectedAttributeItems[i].FileAttributes;
           for (int j = 0; j < 4; j++) // アトリビュート判定を集計。
           {
             if ((fa & this.ARRAY_FILEATTRIBUTES[j]) == this.ARRAY_FILEATTRIBUTES[j])
-              { a[j]++; }
+              { counts[j]++; }
           }
         }
         for (int i = 0; i < 4; i++)
         {
           // A box is checked when every selected item has the attribute, indeterminate when only
           // some do, and cleared when none do.
-          if (a[i] == selected) { this.checkedListBox_Attributes.SetItemChecked(i, true); }
-          else if (0 < a[i]) { this.checkedListBox_Attributes.SetItemCheckState(i, CheckState.Indeterminate); }
+          if (counts[i] == selected) { this.checkedListBox_Attributes.SetItemChecked(i, true); }
+          else if (0 < counts[i]) { this.checkedListBox_Attributes.SetItemCheckState(i, CheckState.Indeterminate); }
           else { this.checkedListBox_Attributes.SetItemChecked(i, false); }
         }
 
@@ -1023,32 +1023,32 @@ namespace AttributesEditor
         paths.Add(item.AttributeItem.Path);
       }
 
-      var priIShellFolderGuid = new System.Guid("{000214E6-0000-0000-C000-000000000046}");
+      var iShellFolderGuid = new System.Guid("{000214E6-0000-0000-C000-000000000046}");
       var iContextMenuGuid = new System.Guid("{000214E4-0000-0000-C000-000000000046}");
       IShellFolder iShellFolder = null;
-      var iidLast = new List<IntPtr>();
+      var iidsFull = new List<IntPtr>();
 
       try
       {
         // アイテムのPIDLを作成する。
-        var iids = new List<IntPtr>();
+        var iidsLast = new List<IntPtr>();
         foreach (var path in paths)
         {
           var iidFull = PInvoke.ILCreateFromPath(path);
           if (iidFull != IntPtr.Zero)
           {
-            iidLast.Add(iidFull);
-            // ILFindLastID returns a pointer into the full PIDL. Only the full PIDLs in iidLast
-            // are freed, and the iids pointers die with them.
-            iids.Add(PInvoke.ILFindLastID(iidFull)); // ILFindLastIDで最後(自分自身)のpidlを取得する。
+            iidsFull.Add(iidFull);
+            // ILFindLastID returns a pointer into the full PIDL. Only the full PIDLs in iidsFull
+            // are freed, and the iidsLast pointers die with them.
+            iidsLast.Add(PInvoke.ILFindLastID(iidFull)); // ILFindLastIDで最後(自分自身)のpidlを取得する。
           }
         }
         IntPtr ppIDL;
         // The parent folder is bound from the first item only. All selected items come from the
         // same listed folder, so their last IDs are relative to that parent.
-        if (iidLast.Count > 0 && PInvoke.SHBindToParent(iidLast[0], priIShellFolderGuid, out iShellFolder, out ppIDL) == S_OK)
+        if (iidsFull.Count > 0 && PInvoke.SHBindToParent(iidsFull[0], iShellFolderGuid, out iShellFolder, out ppIDL) == S_OK)
         {
-          var iidsArray = iids.ToArray();
+          var iidsArray = iidsLast.ToArray();
           uint rgfReserved = 0;
           object iunknown;
           if (iShellFolder.GetUIObjectOf(this.Handle, iidsArray.Length, iidsArray, ref iContextMenuGuid, ref rgfReserved, out iunknown) == S_OK)
@@ -1106,7 +1106,7 @@ namespace AttributesEditor
           Marshal.ReleaseComObject(this.iContextMenu2);
           this.iContextMenu2 = null;
         }
-        foreach (var iidFull in iidLast)
+        foreach (var iidFull in iidsFull)
         {
           if (iidFull != IntPtr.Zero)
           {
@@ -1153,10 +1153,10 @@ namespace AttributesEditor
     /// <param name="e">イベントデータを格納しているオブジェクト。</param>
     private void toolStripButton_Go_Click(object sender, EventArgs e)
     {
-      string sI = this.toolStripTextBox_Address.Text;
+      string address = this.toolStripTextBox_Address.Text;
       // An empty address bar reloads the current folder.
-      if (string.IsNullOrEmpty(sI)) { this.UpdateFolder(CurrentDir); return; }
-      this.UpdateFolder(sI);
+      if (string.IsNullOrEmpty(address)) { this.UpdateFolder(CurrentDir); return; }
+      this.UpdateFolder(address);
     }
 
     /// <summary>プロパティボタンのハンドラ。</summary>
@@ -1238,41 +1238,41 @@ namespace AttributesEditor
     /// <param name="e">イベントデータを格納しているオブジェクト。</param>
     private void toolStripButton_Batch_Click(object sender, EventArgs e)
     {
-      using (BatchForm GC = new BatchForm(fBatch_All, fBatch_Creation, iBatch_Interval))
+      using (BatchForm dialog = new BatchForm(fBatch_All, fBatch_Creation, iBatch_Interval))
       {
-        if (DialogResult.OK == GC.ShowDialog(this)) { this.fBatch_All = GC.BT_All; this.fBatch_Creation = GC.BT_Creation; this.iBatch_Interval = GC.BT_Interval; }
+        if (DialogResult.OK == dialog.ShowDialog(this)) { this.fBatch_All = dialog.BT_All; this.fBatch_Creation = dialog.BT_Creation; this.iBatch_Interval = dialog.BT_Interval; }
         else { return; }
       }
       // This check comes after the dialog so the chosen options are remembered even when there is
       // nothing to apply them to.
       if (0 == this.listViewFolder.Items.Count || (!this.fBatch_All && 0 == this.listViewFolder.SelectedItems.Count)) { return; }
 
-      int s = this.fBatch_Creation ? 3 : 2;
+      int col = this.fBatch_Creation ? 3 : 2;
       // The first item in display order keeps its timestamp and is the base. Each later item gets
       // the base plus n intervals.
-      ListViewItem l = this.fBatch_All ? this.listViewFolder.Items[0] : this.listViewFolder.SelectedItems[0];
+      ListViewItem baseItem = this.fBatch_All ? this.listViewFolder.Items[0] : this.listViewFolder.SelectedItems[0];
 
-      var i = this.fBatch_All ? (ICollection)this.listViewFolder.Items : this.listViewFolder.SelectedItems;
-      AttributeItem si = ((ListViewItemEx)l).AttributeItem;
-      DateTime now = this.fBatch_Creation ? si.DateCreation : si.DateModified;
+      var items = this.fBatch_All ? (ICollection)this.listViewFolder.Items : this.listViewFolder.SelectedItems;
+      AttributeItem si = ((ListViewItemEx)baseItem).AttributeItem;
+      DateTime dt = this.fBatch_Creation ? si.DateCreation : si.DateModified;
       // The interval is in milliseconds and a tick is 100 ns. For 1000 ms the TimeSpan is
       // 10,000,000 ticks, so items step by 1 s.
       var ts = new TimeSpan(this.iBatch_Interval * 10000L);
       bool first = true;
       this.listViewFolder.BeginUpdate();
-      foreach (ListViewItem item in i)
+      foreach (ListViewItem item in items)
       {
         // The base item itself is never changed or marked as edited.
         if (first) { first = false; }
         else
         {
           si = ((ListViewItemEx)item).AttributeItem;
-          now += ts;
-          if (this.fBatch_Creation) { si.DateCreation = now; si.IsEdited_DateCreation = true; }
-          else { si.DateModified = now; si.IsEdited_DateModified = true; }
-          item.SubItems[s].Text = now.ToString(AttributesEditorForm.FORMATSTRING_DATE) + "." + now.Millisecond.ToString(AttributesEditorForm.FORMATSTRING_MSEC);
+          dt += ts;
+          if (this.fBatch_Creation) { si.DateCreation = dt; si.IsEdited_DateCreation = true; }
+          else { si.DateModified = dt; si.IsEdited_DateModified = true; }
+          item.SubItems[col].Text = dt.ToString(AttributesEditorForm.FORMATSTRING_DATE) + "." + dt.Millisecond.ToString(AttributesEditorForm.FORMATSTRING_MSEC);
           item.BackColor = this.COLOR_EDITEDROW;
-          item.SubItems[s].BackColor = this.COLOR_EDITEDCELL;
+          item.SubItems[col].BackColor = this.COLOR_EDITEDCELL;
         }
       }
       this.listViewFolder.EndUpdate();
@@ -1345,30 +1345,30 @@ namespace AttributesEditor
     {
       // This ignores value changes made while a selection is loading the pickers and fields.
       if (this.fNowListViewItemChanging) { return; }
-      int s;
+      int col;
       DateTime dt;
       decimal dec;
       if (fDateTime)
       {
-        DateTimePicker dtmp = (DateTimePicker)sender;
-        s = dtmp == this.dateTimePicker_Modified ? 2 : 3;
-        dt = dtmp.Value;
-        dec = dtmp == this.dateTimePicker_Modified ? this.nud_ModifiedMilliSecond.Value : this.nud_CreatedMilliSecond.Value;
+        DateTimePicker dtp = (DateTimePicker)sender;
+        col = dtp == this.dateTimePicker_Modified ? 2 : 3;
+        dt = dtp.Value;
+        dec = dtp == this.dateTimePicker_Modified ? this.nud_ModifiedMilliSecond.Value : this.nud_CreatedMilliSecond.Value;
       }
       else
       {
         NumericUpDown nud = (NumericUpDown)sender;
-        s = nud == this.nud_ModifiedMilliSecond ? 2 : 3;
+        col = nud == this.nud_ModifiedMilliSecond ? 2 : 3;
         dt = nud == this.nud_ModifiedMilliSecond ? this.dateTimePicker_Modified.Value : this.dateTimePicker_Created.Value;
         dec = nud.Value;
       }
       // This splits the NumericUpDown value into whole milliseconds and leftover ticks. For
-      // 123.4567, tmpVal is 123 and ticks is 4567.
-      decimal tmpVal = decimal.Floor(dec); // ミリ秒の整数部。
-      long ticks = (long)((dec - tmpVal) * 10000); // 1ミリ秒は10000ティック。
+      // 123.4567, msec is 123 and ticks is 4567.
+      decimal msec = decimal.Floor(dec); // ミリ秒の整数部。
+      long ticks = (long)((dec - msec) * 10000); // 1ミリ秒は10000ティック。
       // The DateTime is rebuilt from whole seconds, so any sub-millisecond part of the picker
       // value is dropped before the ticks from the field are added back.
-      dt = new DateTime(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second, (int)tmpVal).AddTicks(ticks);
+      dt = new DateTime(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second, (int)msec).AddTicks(ticks);
       this.listViewFolder.BeginUpdate();
       foreach (ListViewItem item in this.listViewFolder.SelectedItems)
       {
@@ -1376,13 +1376,13 @@ namespace AttributesEditor
         FileSystemInfo fsi = !si.IsFolder ? (FileSystemInfo)new FileInfo(si.Path) : new DirectoryInfo(si.Path);
         if (fsi.Exists)
         {
-          if (s == 2) { si.DateModified = dt; }
+          if (col == 2) { si.DateModified = dt; }
           else { si.DateCreation = dt; }
-          // The text uses tmpVal instead of dt.Millisecond so it matches the integer part that was
+          // The text uses msec instead of dt.Millisecond so it matches the integer part that was
           // just entered.
-          item.SubItems[s].Text = dt.ToString(AttributesEditorForm.FORMATSTRING_DATE) + "." + tmpVal.ToString(AttributesEditorForm.FORMATSTRING_MSEC);
+          item.SubItems[col].Text = dt.ToString(AttributesEditorForm.FORMATSTRING_DATE) + "." + msec.ToString(AttributesEditorForm.FORMATSTRING_MSEC);
           bool flag;
-          if (s == 2)
+          if (col == 2)
           {
             // Comparing with the file on disk clears the edit mark when the user dials the value
             // back to the original.
@@ -1395,11 +1395,11 @@ namespace AttributesEditor
           if (flag)
           {
             item.BackColor = this.COLOR_EDITEDROW;
-            item.SubItems[s].BackColor = this.COLOR_EDITEDCELL;
+            item.SubItems[col].BackColor = this.COLOR_EDITEDCELL;
           }
           else
           {
-            item.BackColor = item.SubItems[s].BackColor = SystemColors.Window;
+            item.BackColor = item.SubItems[col].BackColor = SystemColors.Window;
           }
         }
       }

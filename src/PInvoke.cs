@@ -46,10 +46,10 @@ namespace AttributesEditor {
 
       public static string GetFileType(string path, bool fDirectory) {
          SHFILEINFO shinfo = new SHFILEINFO();
-         uint flags = fDirectory ? FILE_ATTRIBUTE_DIRECTORY : FILE_ATTRIBUTE_NORMAL;
+         uint fileAttributes = fDirectory ? FILE_ATTRIBUTE_DIRECTORY : FILE_ATTRIBUTE_NORMAL;
          // SHGFI_USEFILEATTRIBUTES makes the shell go by the name and the given attribute, so the
          // path need not exist on disk.
-         if (IntPtr.Zero != SHGetFileInfo(path, flags, ref shinfo, Marshal.SizeOf(shinfo), SHGFI_TYPENAME | SHGFI_USEFILEATTRIBUTES)) {
+         if (IntPtr.Zero != SHGetFileInfo(path, fileAttributes, ref shinfo, Marshal.SizeOf(shinfo), SHGFI_TYPENAME | SHGFI_USEFILEATTRIBUTES)) {
             return shinfo.szTypeName;
          }
          // On failure the caller gets an empty string, not null.
@@ -60,21 +60,21 @@ namespace AttributesEditor {
          SHFILEINFO shinfo = new SHFILEINFO();
          Icon oIcon;
 
-         uint flag1 = fDirectory ? FILE_ATTRIBUTE_DIRECTORY : FILE_ATTRIBUTE_NORMAL;
-         uint flag2 = SHGFI_ICON | SHGFI_USEFILEATTRIBUTES | SHGFI_SMALLICON;
+         uint fileAttributes = fDirectory ? FILE_ATTRIBUTE_DIRECTORY : FILE_ATTRIBUTE_NORMAL;
+         uint flags = SHGFI_ICON | SHGFI_USEFILEATTRIBUTES | SHGFI_SMALLICON;
 
          // With an empty directory path, the attributes are cleared and the shell is asked without
          // SHGFI_USEFILEATTRIBUTES.
          if((path.Length == 0) & fDirectory) { // Directory icon for an empty path //
-            flag1 = 0;
-            flag2 = SHGFI_ICON | SHGFI_SMALLICON;
+            fileAttributes = 0;
+            flags = SHGFI_ICON | SHGFI_SMALLICON;
          }
          // Windows 7 has problems with empty icon handle from drives - otherwise list view field not populated //
          else if(fDirectory && AttributesEditorForm.fIsSeven) {
-            flag2 = SHGFI_ICON | SHGFI_SMALLICON;
+            flags = SHGFI_ICON | SHGFI_SMALLICON;
          }
 
-         if (IntPtr.Zero != SHGetFileInfo(path, flag1, ref shinfo, Marshal.SizeOf(shinfo), flag2)) {
+         if (IntPtr.Zero != SHGetFileInfo(path, fileAttributes, ref shinfo, Marshal.SizeOf(shinfo), flags)) {
             // Icon.FromHandle does not own the handle, so it is cloned into a managed copy before
             // the native icon is destroyed, and the handle is not leaked.
             oIcon = (Icon)Icon.FromHandle(shinfo.hIcon).Clone();

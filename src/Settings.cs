@@ -17,16 +17,16 @@ namespace AttributesEditor
         public Settings() {
         }
 
-        public Settings(Rectangle bounds, int wName, int wAttr, int wMod, int wCr, int wType, int iInt, bool fAll, bool fCrt) {
+        public Settings(Rectangle bounds, int wName, int wAttr, int wMod, int wCr, int wType, int iInterval, bool fAll, bool fCreation) {
             Bounds = bounds;
             ColumnWidth_Name = wName;
             ColumnWidth_Attr = wAttr;
             ColumnWidth_Mod = wMod;
             ColumnWidth_Cr = wCr;
             ColumnWidth_Type = wType;
-            iBatch_Interval = iInt;
+            iBatch_Interval = iInterval;
             fBatch_All = fAll;
-            fBatch_Creation = fCrt;
+            fBatch_Creation = fCreation;
         }
     }
 }

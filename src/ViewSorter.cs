@@ -5,24 +5,24 @@ using System.Windows.Forms;
 namespace AttributesEditor
 {
      /// <summary>
-     /// Orders ListViewItems by the subitem in column col: ascending when srt is true, descending
-     /// when false.
+     /// Orders ListViewItems by the subitem in column col: ascending when ascending is true,
+     /// descending when false.
      /// </summary>
      internal sealed class ViewSorter: System.Collections.IComparer
      {
          private int col;
-         private bool srt;
+         private bool ascending;
 
-         public ViewSorter(int column, bool sorting)
+         public ViewSorter(int column, bool ascending)
          {
              col = column;
-             srt = sorting;
+             this.ascending = ascending;
          }
          int IComparer.Compare(object x, object y) {
              // 0, 1 and 4 are string fields //
              if (col == 0 || col == 1 || col == 4)
              {
-	            if (srt)
+	            if (ascending)
                  {
                     return String.Compare(((ListViewItem)x).SubItems[col].Text, ((ListViewItem)y).SubItems[col].Text);
                  }
@@ -34,7 +34,7 @@ namespace AttributesEditor
                // 2 and 3 are the DateTime fields //
                else if (col == 2 || col == 3)
                {
-	            if (srt)
+	            if (ascending)
                 {
                     // DateTime.Parse throws a FormatException when a subitem's text, including
                     // empty text, is not a date.
