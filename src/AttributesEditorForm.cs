@@ -26,8 +26,8 @@ namespace AttributesEditor
     private bool fNowListViewItemChanging; // ListViewの行が切り替わっているかどうかを示すフラグ。
     private List<AttributeItem> lstAttributeItems = new List<AttributeItem>(); // ファイル・フォルダ格納用のリスト。
     private List<AttributeItem> lstSelectedAttributeItems = new List<AttributeItem>(); // 選択されたファイルやフォルダ格納用のリスト。
-    private Stack<string> stckPreviousDir = new Stack<string>(); // 進むボタン用のフォルダ履歴スタック。
-    private Stack<string> stckNextDir = new Stack<string>(); // 戻るボタン用のフォルダ履歴スタック。
+    private Stack<string> stckPreviousDir = new Stack<string>(); // 戻るボタン用のフォルダ履歴スタック。
+    private Stack<string> stckNextDir = new Stack<string>(); // 進むボタン用のフォルダ履歴スタック。
     /// <summary>
     /// There is one sort direction per column, and it flips on each header click.
     /// </summary>
