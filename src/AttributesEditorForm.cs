@@ -1309,9 +1309,9 @@ namespace AttributesEditor
           item.SubItems[1].Text = sAttr;
           // The same mask as in Undo, so that bits like Directory or Compressed on disk never
           // mark the item as edited.
-          bool flag = newFileAttributes != (fsi.Attributes & AttributeItem.EDITABLE);
-          si.IsEdited_Attributes = flag;
-          if (flag)
+          bool fEdited = newFileAttributes != (fsi.Attributes & AttributeItem.EDITABLE);
+          si.IsEdited_Attributes = fEdited;
+          if (fEdited)
           {
             item.BackColor = this.COLOR_EDITEDROW;
             item.SubItems[1].BackColor = this.COLOR_EDITEDCELL;
@@ -1381,18 +1381,18 @@ namespace AttributesEditor
           // The text uses msec instead of dt.Millisecond so it matches the integer part that was
           // just entered.
           item.SubItems[col].Text = dt.ToString(AttributesEditorForm.FORMATSTRING_DATE) + "." + msec.ToString(AttributesEditorForm.FORMATSTRING_MSEC);
-          bool flag;
+          bool fEdited;
           if (col == 2)
           {
             // Comparing with the file on disk clears the edit mark when the user dials the value
             // back to the original.
-            flag = fsi.LastWriteTime != dt; si.IsEdited_DateModified = flag;
+            fEdited = fsi.LastWriteTime != dt; si.IsEdited_DateModified = fEdited;
           }
           else
           {
-            flag = fsi.CreationTime != dt; si.IsEdited_DateCreation = flag;
+            fEdited = fsi.CreationTime != dt; si.IsEdited_DateCreation = fEdited;
           }
-          if (flag)
+          if (fEdited)
           {
             item.BackColor = this.COLOR_EDITEDROW;
             item.SubItems[col].BackColor = this.COLOR_EDITEDCELL;
