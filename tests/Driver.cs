@@ -76,13 +76,13 @@ namespace AttributesEditor.Tests
             Application.DoEvents();
         }
 
-        /// <summary>Runs an action (which answers or closes it) on the next modal window that opens over the form.</summary>
-        public void Answer(Action<Form> act)
+        /// <summary>Runs an action (which answers or closes it) on the next modal window, of the given type name if one is given, that opens over the form.</summary>
+        public void Answer(Action<Form> act, string typeName = null)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != this.Form && f.Visible);
+                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != this.Form && f.Visible && (typeName == null || f.GetType().Name == typeName));
                 if (dialog == null) { return; }
                 timer.Stop();
                 timer.Dispose();
@@ -114,7 +114,7 @@ namespace AttributesEditor.Tests
             {
                 text = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
                 f.Close();
-            });
+            }, "MessageBoxForm");
             return () => text;
         }
 
