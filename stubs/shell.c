@@ -237,20 +237,13 @@ static HRESULT InvokeCommand(Object *self, CMINVOKECOMMANDINFO *pici)
     return S_OK;
 }
 
-static HRESULT GetCommandString(Object *self, uintptr_t idCmd, uint32_t type, uint32_t *reserved, char *name, uint32_t cch)
-{
-    if (idCmd >= VERB_COUNT || !name || !cch) return E_INVALIDARG;
-    if (type == 4) put_ascii((WCHAR *)name, cch, verbs[idCmd]); /* GCS_VERBW */
-    else snprintf(name, cch, "%s", verbs[idCmd]);
-    return S_OK;
-}
-
 /* Nothing is owner-drawn here, so every message is left to the caller. */
 static HRESULT HandleMenuMsg(Object *self, uint32_t msg, uintptr_t wParam, intptr_t lParam) { return E_NOTIMPL; }
 
-static void *menu_vtbl[] = { QueryInterface, AddRef, Release, QueryContextMenu, InvokeCommand, GetCommandString, HandleMenuMsg };
-
 static HRESULT NotImpl(void) { return E_NOTIMPL; }
+
+/* IContextMenu2 in its vtable order; GetCommandString is not called. */
+static void *menu_vtbl[] = { QueryInterface, AddRef, Release, QueryContextMenu, InvokeCommand, NotImpl, HandleMenuMsg };
 
 static HRESULT GetUIObjectOf(Object *self, void *hwnd, uint32_t cidl, const uint8_t **apidl, const GUID *riid, uint32_t *reserved, void **ppv)
 {

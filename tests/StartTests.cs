@@ -20,7 +20,7 @@ namespace AttributesEditor.Tests
                 Assert.Equal("2024/01/02 03:04:05.123", a.SubItems[2].Text);
                 Assert.Equal("TXT File", a.SubItems[4].Text);
                 Assert.Equal("File folder", d.Row("sub").SubItems[4].Text);
-                Assert.Equal("0/4", d.Get<ToolStripStatusLabel>("toolStripStatusLabel_Counter").Text);
+                Assert.Equal("0/4", d.Counter);
             }
         }
 
